@@ -13,11 +13,11 @@ namespace Evritra.Udc.Common
         {
             // In some high frequency scenario, e.g. 1 ~ 3 msec loop, calling GetCurrent() will cause CPU issue, so the result is evaluated once
             bool result = false, isAdmin = false;
-            using (WindowsIdentity var = WindowsIdentity.GetCurrent())
+            using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
             {
-                WindowsPrincipal prin = new WindowsPrincipal(var);
-                result = var.IsSystem;
-                isAdmin = prin.IsInRole(WindowsBuiltInRole.Administrator);
+                WindowsPrincipal principal = new WindowsPrincipal(identity);
+                result = identity.IsSystem;
+                isAdmin = principal.IsInRole(WindowsBuiltInRole.Administrator);
             }
             // The SYSTEM account counts as elevated even without the Administrators role.
             return result || isAdmin;
