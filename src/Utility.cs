@@ -12,15 +12,15 @@ namespace Evritra.Udc.Common
         public static Lazy<bool> IsProcessRunUnderElevatedRole = new Lazy<bool>(() =>
         {
             // In some high frequency scenario, e.g. 1 ~ 3 msec loop, calling GetCurrent() will cause CPU issue, so the result is evaluated once
-            bool result = false, isAdmin = false;
+            bool isSystem = false, isAdmin = false;
             using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
             {
                 WindowsPrincipal principal = new WindowsPrincipal(identity);
-                result = identity.IsSystem;
+                isSystem = identity.IsSystem;
                 isAdmin = principal.IsInRole(WindowsBuiltInRole.Administrator);
             }
             // The SYSTEM account counts as elevated even without the Administrators role.
-            return result || isAdmin;
+            return isSystem || isAdmin;
         });
     }
 
